@@ -1,0 +1,32 @@
+using System;
+using System.IO;
+using UnityEngine;
+
+// the scripts keep static state, so the tests run one at a time
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+// Starts the game as the example does, with the static state a new run has.
+public class Play {
+  protected Game game;
+
+  public Play(){
+    SceneControl.sceneNum = 0;
+    AudioControl.audio = true;
+    AudioControl.music = true;
+    game = new Game(Path.Combine(AppContext.BaseDirectory, "court.json"));
+    game.Start();
+  }
+  protected string Do(params string[] commands){
+    string output = "";
+    foreach (string command in commands){
+      output += string.Join("\n", game.Command(command)) + "\n";
+    }
+    return output;
+  }
+  protected GameObject Find(string name){
+    return Engine.objects.Find(o => o.name == name);
+  }
+  protected bool Shown(string name){
+    return Find(name).activeInHierarchy;
+  }
+}
