@@ -7,7 +7,8 @@ public class SceneControl : MonoBehaviour {
   public static int sceneNum;
 
   /// <summary>
-  /// The scene with localScene 7 reloads itself each frame while sceneNum is 0.
+  /// The last day's court (localScene 7) is build index 0, loaded first; while sceneNum is 0 it
+  /// sends the start on to scene 7, the launch menu.
   /// </summary>
   void Update () {
     if (localScene == 7 && sceneNum == 0){
@@ -15,14 +16,15 @@ public class SceneControl : MonoBehaviour {
     }
   }
   public void OnClick(){
-    // sceneNum counts days: values 1 to 7 load that scene, and 8 quits after the last day.
+    // sceneNum counts days: values 1 to 6 load that scene, 7 loads the last day
+    // (scene 0), and 8 quits after the last day.
     sceneNum++;
     if (localScene != sceneNum){
       if (sceneNum > 0 && sceneNum < 7){
         SceneManager.LoadScene(sceneNum);
       }
       if (sceneNum == 7){
-        SceneManager.LoadScene(7);
+        SceneManager.LoadScene(0);
       }
       if (sceneNum == 8){
         Application.Quit();

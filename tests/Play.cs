@@ -23,6 +23,13 @@ public class Play {
     }
     return output;
   }
+  // gives the five cases their verdicts as they stand, up to the final screen
+  protected void PlayDay(){
+    Do("wait 4");
+    for (int i = 0; i < 5; i++){
+      Do("Click2", "Click3", "wait 8");
+    }
+  }
   protected GameObject Find(string name){
     return Engine.objects.Find(o => o.name == name);
   }
