@@ -10,6 +10,9 @@ public class Play {
   protected Game game;
 
   public Play(){
+    Restart();
+  }
+  protected void Restart(){
     SceneControl.sceneNum = 0;
     AudioControl.audio = true;
     AudioControl.music = true;
@@ -23,11 +26,15 @@ public class Play {
     }
     return output;
   }
+  // opens the verdict menu, sets both verdicts (1 guilty) and delivers them
+  protected string Judge(int plaintiff, int defendant){
+    return Do("Click2", "Click1", plaintiff == 1 ? "Click1" : "Click2", "Click2", defendant == 1 ? "Click1" : "Click2", "Click3");
+  }
   // gives the five cases their verdicts as they stand, up to the final screen
   protected void PlayDay(){
     Do("wait 4");
     for (int i = 0; i < 5; i++){
-      Do("Click2", "Click3", "wait 8");
+      Do("Click2", "Click3", "wait 9");
     }
   }
   protected GameObject Find(string name){
@@ -35,5 +42,8 @@ public class Play {
   }
   protected bool Shown(string name){
     return Find(name).activeInHierarchy;
+  }
+  protected ConversationControl Cases(){
+    return Find("Case manager").GetComponent<ConversationControl>();
   }
 }
