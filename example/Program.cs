@@ -1,5 +1,6 @@
 // The host's start: plays the game as the built player would, a command a line from standard input.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 
@@ -13,7 +14,7 @@ public static class Program {
       Print(game.Command(line));
     }
   }
-  static void Print(System.Collections.Generic.List<string> lines){
+  static void Print(List<string> lines){
     foreach (string line in lines){
       Console.WriteLine(line);
     }
