@@ -64,7 +64,7 @@ public class Game {
   List<string> Drag(float[] numbers){
     MoveObject item = null;
     foreach (GameObject o in Engine.objects){
-      if (o.GetComponent<MoveObject>() != null && o.activeInHierarchy){
+      if (o.activeInHierarchy && o.GetComponent<MoveObject>() != null){
         item = o.GetComponent<MoveObject>();
       }
     }
@@ -93,8 +93,9 @@ public class Game {
     Dictionary<Text, string> texts = new Dictionary<Text, string>();
     foreach (GameObject o in Engine.objects){
       shown[o] = o.activeInHierarchy;
-      if (o.GetComponent<Text>() != null){
-        texts[o.GetComponent<Text>()] = o.GetComponent<Text>().text;
+      Text text = o.GetComponent<Text>();
+      if (text != null){
+        texts[text] = text.text;
       }
     }
     frames();

@@ -27,16 +27,14 @@ namespace UnityEngine {
   }
 
   public class AudioSource : Behaviour {
-    public bool playing;
     // a source that is disabled or on a hidden object stays silent
     public void Play(){
       if (enabled && gameObject.activeInHierarchy){
-        playing = true;
         Engine.lines.Add("sound: " + gameObject.name);
       }
     }
+    // no sound really plays, so there is nothing to stop
     public void Stop(){
-      playing = false;
     }
   }
 

@@ -56,9 +56,12 @@ namespace UnityEngine {
         input();
       }
       foreach (GameObject o in objects.ToArray()){
+        if (!o.activeInHierarchy){
+          continue;
+        }
         foreach (Component component in o.components.ToArray()){
           MonoBehaviour script = component as MonoBehaviour;
-          if (script != null && script.enabled && o.activeInHierarchy){
+          if (script != null && script.enabled){
             Call(script, "Update");
           }
         }
