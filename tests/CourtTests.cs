@@ -26,13 +26,13 @@ public class CourtTests : Play {
     ConversationControl cases = Cases();
     Do("wait 4");
     Assert.Contains("sound: Male voice", Do("Click1"));
-    Assert.Equal("T", Find("Judge bubble").GetComponent<UnityEngine.UI.Text>().text);
+    Assert.Equal("T", Said("Judge bubble"));
     Assert.False(Shown("Plaintiff bubble"));
     Assert.False(Shown("Button 1"));
     Do("wait 1");
     Assert.False(Shown("Button 1"));
     Do("wait 2");
-    Assert.Equal(cases.case1Text[0], Find("Judge bubble").GetComponent<UnityEngine.UI.Text>().text);
+    Assert.Equal(cases.case1Text[0], Said("Judge bubble"));
     Assert.True(Shown("Button 1"));
     Assert.Contains("sound: Female voice", Do("Click1")); //the plaintiff, male[1] false
     Assert.True(Shown("Plaintiff bubble"));
@@ -44,7 +44,7 @@ public class CourtTests : Play {
     string[] bubbles = { "Plaintiff bubble", "Defense bubble", "Judge bubble" };
     for (int i = 0; i < 3; i++){
       Do(questions[i], "wait 3");
-      Assert.Equal(cases.case1Text[25 * (i + 1)], Find(bubbles[i]).GetComponent<UnityEngine.UI.Text>().text);
+      Assert.Equal(cases.case1Text[25 * (i + 1)], Said(bubbles[i]));
       Do("Click1");
       Assert.Equal(6, cases.caseState);
     }

@@ -43,6 +43,9 @@ public class Play {
   protected bool Shown(string name){
     return Find(name).activeInHierarchy;
   }
+  protected string Said(string bubble){
+    return Find(bubble).GetComponent<UnityEngine.UI.Text>().text;
+  }
   protected ConversationControl Cases(){
     return Find("Case manager").GetComponent<ConversationControl>();
   }
