@@ -78,7 +78,7 @@ public class ConversationControl : MonoBehaviour {
   public int plaVerdict;
   /// <summary>
   /// next is true once a sentence has fully typed out, which reveals the continue button; heardCase
-  /// records that the case dialogue was started.
+  /// records that the current case's dialogue was started.
   /// </summary>
   bool next, heardCase;
 
@@ -559,6 +559,7 @@ public class ConversationControl : MonoBehaviour {
         people[(caseNum*2)-2].SetActive(true);
       }
       sentNum = 0;
+      heardCase = false;
       defVerdict = 0;
       plaVerdict = 0;
       caseState = 1;
@@ -638,6 +639,7 @@ public class ConversationControl : MonoBehaviour {
     caseState = 1;
     transition2 = false;
     sentNum = 0;
+    heardCase = false;
     defVerdict = 0;
     plaVerdict = 0;
   }

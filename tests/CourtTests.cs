@@ -52,6 +52,8 @@ public class CourtTests : Play {
     Assert.Equal(2, cases.caseState);
     Do("Click4");
     Assert.Equal(6, cases.caseState);
+    Do("Click4", "Click3", "wait 3", "Click2", "Click4"); //the next case is not heard yet
+    Assert.Equal(1, cases.caseState);
   }
 
   [Fact]
